@@ -84,9 +84,8 @@ public class MouseButton : MonoBehaviour {
 						}
 					}
 					if(Input.GetTouch(i).phase == TouchPhase.Ended) {
-						// Renames the object when a touch ends, so none of the name checks match
-						// it afterwards.
-						this.name = " _ _ _ _ _ _ ";
+						// Blanks the OnGUI label when the touch ends.
+						strName = " _ _ _ _ _ _ ";
 						
 					}
 				}	

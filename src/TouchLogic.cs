@@ -22,6 +22,7 @@ public class TouchLogic : MonoBehaviour {
 		if(Input.touches.Length <= 0) {
 		} else {
 			for (int i=0; i<Input.touchCount; i++) {
+				currTouch = i;
 				// Touches are checked in order, so a later touch outside the button clears a flag
 				// an earlier one set; a stationary touch on it neither sets nor clears.
 				if (guiTexture.HitTest(Input.GetTouch(i).position)) {
@@ -58,6 +59,10 @@ public class TouchLogic : MonoBehaviour {
 					if(this.name == "Bt-Fire") {
 						bt_F = false;
 					}
+				}
+				// TouchManager re-indexes the watched touches when one ends.
+				if (Input.GetTouch(i).phase == TouchPhase.Ended) {
+					SendMessage("OnTouchEndedAnywhere", SendMessageOptions.DontRequireReceiver);
 				}
 			}
 		}

@@ -1,0 +1,70 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static Game;
+
+public class IssueTests {
+	[Fact]
+	public void PlaneTaxisUnderWUntilItTakesOff () {
+		Play play = Start("Fase-01");
+		play.Do("key W 200");
+		Assert.True(play.avion.rigidbody.useGravity);
+		Assert.Equal(1 + play.avion.acel / 20, play.avion.transform.position.y, 3);
+		play.Do("key W 60");
+		Assert.True(play.avion.acel >= 25);
+		Assert.False(play.avion.rigidbody.useGravity);
+		Assert.Equal(3, play.avion.transform.position.y);
+	}
+
+	[Fact]
+	public void PlayThroughFromTheIntroReachesAStageAndTakesOff () {
+		Play play = Start("Intro", dif: 0, cena: 0, life: 0);
+		play.Do("wait 620");
+		Assert.Equal("MainMenu", play.scene);
+		play.Do("mouse 400 500");
+		play.Do("click");
+		Assert.Equal("Select-Difficulty", play.scene);
+		Assert.Equal(3, GameController.life);
+		play.Do("click");
+		Assert.Equal("LoadLevel", play.scene);
+		Assert.Equal(1, GameController.difficult);
+		string shown = play.Do("click");
+		Assert.StartsWith("[Fase-01]", shown);
+		play.Do("key W 260");
+		Assert.Equal(3, play.avion.transform.position.y);
+	}
+
+	[Fact]
+	public void TouchButtonsFlyThePlane () {
+		Play play = Start("Fase-01");
+		play.Do("touch Bt-Up 260");
+		Assert.False(play.avion.rigidbody.useGravity);
+		play.Do("touch Bt-Left 4");
+		Assert.True(play.avion.transform.position.x < -0.5f);
+		Assert.Equal("viraE", play.avion.animation.clip.name);
+		play.Do("touch Bt-Fire 15");
+		Assert.Contains(Engine.objects, o => o.name == "Tiro(Clone)");
+		MouseButton fire = Find("Bt-Fire").GetComponent<MouseButton>();
+		Assert.Equal(" _ _ _ _ _ _ ", fire.strName);
+		Assert.Contains("Label  _ _ _ _ _ _ ", play.Show());
+	}
+
+	[Fact]
+	public void MouseButtonPressesReachThePlane () {
+		Play play = Start("Fase-01");
+		play.Do("mouse 230 150");
+		play.Do("click");
+		Assert.True(play.avion.acel > 0);
+	}
+
+	[Fact]
+	public void TouchEndingLowersTheWatchedIndicesAboveIt () {
+		Play play = Start("Fase-01");
+		TouchLogic[] watched = Find("Bt-Left").GetComponent<TouchManager>().touches2Manage;
+		for (int i = 0; i < watched.Length; i++)
+			watched[i].touch2Watch = i;
+		TouchLogic.currTouch = 4;
+		play.Do("touch Bt-Up 2");
+		Assert.Equal(new[] { 0, 0, 1, 2, 3 }, watched.Select(t => t.touch2Watch));
+	}
+}
