@@ -51,6 +51,8 @@ public class AvionBehaviour : MonoBehaviour {
 		fuel = 30;
 		timeFuel = 1.0f;
 		dist = 250;
+		// Starts in the control mode chosen in the menu.
+		tabAceel = GameController.tabAceel;
 		
 		// Each level turns on its own group plus all lower ones; any other value leaves the groups
 		// as set in the scene.

@@ -54,6 +54,9 @@ public class PauseGameBehaviour : MonoBehaviour {
 			// Shows volume as 0-10 from the value copied in Update, so it lags the slider by one
 			// frame.
 			GUI.Label(new Rect((Screen.width/2) + 120, 115, 300, 20), ((int)(GameController.volMusic*10)).ToString());
+			// Flips the control mode that the back button applies.
+			if (GUI.Button(new Rect((Screen.width/2) + 100, 220, 180, 50), labMov))
+				GameController.SetTabAceel(!GameController.tabAceel);
 
 			if (GUI.Button(new Rect(30, Screen.height - 100, 80, 50), btnBack)) { //botão voltar jogo
 				direction.enabled = true;

@@ -67,4 +67,27 @@ public class IssueTests {
 		play.Do("touch Bt-Up 2");
 		Assert.Equal(new[] { 0, 0, 1, 2, 3 }, watched.Select(t => t.touch2Watch));
 	}
+
+	[Fact]
+	public void TiltChosenOnTheControlsScreenSteersAndThePauseMenuFlipsItBack () {
+		Play play = Start("Control-Touch");
+		play.Do("mouse 600 300");
+		play.Do("click");
+		Assert.True(GameController.tabAceel);
+		play.Open("Fase-01");
+		play.Do("tilt 0 -0.3 300");
+		Assert.True(play.avion.tabAceel);
+		Assert.False(play.avion.rigidbody.useGravity);
+		play.Do("tilt 1 -0.3 20");
+		Assert.True(play.avion.transform.position.x > 1);
+		play.Do("key Escape");
+		play.Do("mouse 590 355");
+		play.Do("click");
+		Assert.False(GameController.tabAceel);
+		Assert.True(play.avion.tabAceel);
+		play.Do("mouse 70 75");
+		play.Do("click");
+		Assert.False(play.avion.tabAceel);
+		Assert.Equal(1, Time.timeScale);
+	}
 }
