@@ -259,7 +259,7 @@ public class AvionBehaviour : MonoBehaviour {
 					mov = 0;
 				}
 			}
-			if (Input.GetKeyUp (KeyCode.UpArrow) || Input.GetKeyUp (KeyCode.D)) {
+			if (Input.GetKeyUp (KeyCode.A) || Input.GetKeyUp (KeyCode.D)) {
 				animation.clip = viraN;
 			}
 		}
@@ -328,8 +328,9 @@ public class AvionBehaviour : MonoBehaviour {
 				}
 			}
 		}
-		// Pecas pickups are removed and play the fuel sound but add no fuel.
+		// Pecas pickups are removed, add their pts and play the fuel sound but add no fuel.
 		if (other.gameObject.tag == "Pecas") {
+			GameController.AddPontos (other.GetComponent<PecasBehaviour> ().pts);
 			Destroy (other.gameObject);
 			audio.clip = sndFuel;
 			audio.Play ();

@@ -32,12 +32,9 @@ public class HUDController : MonoBehaviour {
 		//--- SOM COMBUSTIVEL BAIXO ---
 		if(avion.fuel >= 0 && avion.fuel <= 8) 
 		{
-		// Starts whichever clip is assigned before swapping to the fuel alarm, so the first frame
-		// may play the previous clip.
+		audio.clip = sndFuelEmpt;
 		if(audio.isPlaying == false)
 			audio.Play();
-
-		audio.clip = sndFuelEmpt;
 		}
 	
 		//--- CONTROLE PERDA ---

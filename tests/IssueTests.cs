@@ -90,4 +90,33 @@ public class IssueTests {
 		Assert.False(play.avion.tabAceel);
 		Assert.Equal(1, Time.timeScale);
 	}
+
+	[Fact]
+	public void ReleasingALeftTurnLevelsThePlane () {
+		Play play = Start("Fase-01");
+		TakeOff(play);
+		play.Do("key A 5");
+		Assert.Equal("viraN", play.avion.animation.clip.name);
+	}
+
+	[Fact]
+	public void LowFuelAlarmPlaysItsOwnClip () {
+		Play play = Start("Fase-01");
+		play.Do("wait 1");
+		play.avion.audio.clip = play.avion.sndFuel;
+		play.avion.fuel = 8;
+		play.Do("wait 1");
+		Assert.Equal("sndFuelEmpt", play.avion.audio.playing.name);
+	}
+
+	[Fact]
+	public void PecasPickupAddsItsPoints () {
+		Play play = Start("Fase-01");
+		TakeOff(play);
+		Move(play, 0, 450);
+		play.Do("wait 30");
+		Assert.Equal(200, GameController.pontos);
+		Assert.Null(Find("Pecas"));
+		Assert.Equal("sndFuel", play.avion.audio.playing.name);
+	}
 }

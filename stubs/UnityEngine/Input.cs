@@ -3,7 +3,7 @@
 using System.Collections.Generic;
 
 namespace UnityEngine {
-	public enum KeyCode { A, D, S, W, Space, UpArrow, Escape }
+	public enum KeyCode { A, D, S, W, Space, Escape }
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
