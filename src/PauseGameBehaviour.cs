@@ -72,8 +72,11 @@ public class PauseGameBehaviour : MonoBehaviour {
 				HUDPause.SetActive(false);
 			}
 
-			if (GUI.Button(new Rect(Screen.width - 100, Screen.height  - 100, 80, 50), btnMain)) //botão Main Menu
+			if (GUI.Button(new Rect(Screen.width - 100, Screen.height  - 100, 80, 50), btnMain)) { //botão Main Menu
+				// timeScale outlives the scene, so the menus and the next stage would stay paused.
+				Time.timeScale = 1;
 				Application.LoadLevel("MainMenu"); 
+			}
 
 		}
 	}

@@ -137,6 +137,7 @@ public class Play {
 		parts.Add("on: " + string.Join(" ", live.Where(o => o.renderer != null && o.renderer.enabled).Select(o => o.name)));
 		parts.Add("tex: " + string.Join(" ", live.Where(o => o.renderer != null && o.renderer.materials.Any(m => m.mainTexture != null))
 			.Select(o => o.name + "=" + string.Join(",", o.renderer.materials.Select(m => m.mainTexture)))));
+		parts.Add("sound: " + string.Join(" ", live.Where(o => o.audio != null && o.audio.isPlaying && !o.audio.mute).Select(o => o.name + "=" + o.audio.playing)));
 		foreach (ScoreLiveBehaviour s in live.Select(o => o.GetComponent<ScoreLiveBehaviour>()).Where(s => s != null))
 			parts.Add("lives " + s.live.texture + " score " + Digits(s.score) + " navio " + Digits(s.navio) + " heli " + Digits(s.helicopter) + " jato " + Digits(s.jato));
 		foreach (ScoreLoadStageBehaviour s in live.Select(o => o.GetComponent<ScoreLoadStageBehaviour>()).Where(s => s != null))
@@ -342,7 +343,7 @@ public class Play {
 		score.helicopter = Slots("Helicopters", 3);
 		score.jato = Slots("Jatos", 3);
 		score.miraSnd = Obj("Mira");
-		score.miraSnd.AddComponent<AudioSource>();
+		score.miraSnd.AddComponent<AudioSource>().clip = new AudioClip { name = "miraSnd" };
 	}
 
 	// An enemy patrolling across the river, its two meshes hidden until it comes near.
