@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace UnityEngine {
 	public enum KeyCode { A, D, S, W, Space, Escape }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Ended }
 
 	public struct Touch {
 		public Vector2 position;
