@@ -38,18 +38,19 @@ public class Play {
 	public string Do (string line) {
 		string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		try {
-			int n = w.Length > 2 && w[0] != "mouse" && w[0] != "tilt" ? int.Parse(w[2]) : 1;
+			// The frame count at word i, or its default.
+			int Count (int i, int byDefault) => w.Length > i ? int.Parse(w[i]) : byDefault;
 			switch (w.Length > 0 ? w[0] : "") {
 			case "key":
 				KeyCode key = Enum.Parse<KeyCode>(w[1], true);
 				touchDevice = false;
 				Input.keys.Add(key);
-				Frames(n);
+				Frames(Count(2, 1));
 				Input.keys.Remove(key);
 				Frames(1);
 				break;
 			case "wait":
-				Frames(int.Parse(w[1]));
+				Frames(Count(1, 1));
 				break;
 			case "mouse":
 				Input.mousePosition = new Vector3(float.Parse(w[1]), float.Parse(w[2]), 0);
@@ -74,7 +75,7 @@ public class Play {
 			case "touch":
 				Rect r = GameObject.Find(w[1]).guiTexture.pixelInset;
 				Vector2 finger = new Vector2(r.x + r.width / 2, r.y + r.height / 2);
-				int frames = Math.Max(w.Length > 2 ? n : 3, 2);
+				int frames = Math.Max(Count(2, 3), 2);
 				touchDevice = true;
 				for (int i = 0; i < frames; i++) {
 					TouchPhase phase = i == 0 ? TouchPhase.Began : i == frames - 1 ? TouchPhase.Ended : TouchPhase.Moved;
@@ -85,7 +86,7 @@ public class Play {
 			case "tilt":
 				touchDevice = true;
 				Input.acceleration = new Vector3(float.Parse(w[1]), float.Parse(w[2]), 0);
-				Frames(w.Length > 3 ? int.Parse(w[3]) : 1);
+				Frames(Count(3, 1));
 				Input.acceleration = new Vector3(0, 0, 0);
 				break;
 			default:
