@@ -24,9 +24,9 @@ public class HUDController : MonoBehaviour {
 		if(loser == false)
 		{
 		if(avion.vel <= 0.1)
-			motorAviao.audio.playOnAwake = false; //desliga som do motor
-		else
-			motorAviao.audio.playOnAwake = true; //liga som do motor
+			motorAviao.audio.Stop(); //desliga som do motor
+		else if(motorAviao.audio.isPlaying == false)
+			motorAviao.audio.Play(); //liga som do motor
 		}
 		
 		//--- SOM COMBUSTIVEL BAIXO ---
@@ -97,6 +97,8 @@ public class HUDController : MonoBehaviour {
 	//-- saída da partida --
 		//--- desabilita o script do avião --
 		this.GetComponent<AvionBehaviour> ().enabled = false;
+		// Disables this HUD too, so its OnGUI does not land again before the next scene loads.
+		this.enabled = false;
 		
 		// Snapshot happens before fase is rewritten, so stage 8 itself records nothing.
 		ScoreLevel();

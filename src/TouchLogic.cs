@@ -23,27 +23,26 @@ public class TouchLogic : MonoBehaviour {
 		} else {
 			for (int i=0; i<Input.touchCount; i++) {
 				currTouch = i;
-				// Touches are checked in order, so a later touch outside the button clears a flag
-				// an earlier one set; a stationary touch on it neither sets nor clears.
-				if (guiTexture.HitTest(Input.GetTouch(i).position)) {
-					if (Input.GetTouch(i).phase == TouchPhase.Began || Input.GetTouch(i).phase == TouchPhase.Moved) {
-						if(this.name == "Bt-Left") {
-							bt_L = true;
-						}
-						if(this.name == "Bt-Righ") {
-							bt_R = true;
-						}
-						if(this.name == "Bt-Up") {
-							bt_U = true;
-						}
-						if(this.name == "Bt-Down") {
-							bt_D = true;
-						}
-						if(this.name == "Bt-Fire") {
-							bt_F = true;
-						}
+				// A finger on the button holds it and is watched; the button lets go when the
+				// watched finger lifts or leaves it, whatever the other fingers do.
+				if (guiTexture.HitTest(Input.GetTouch(i).position) && Input.GetTouch(i).phase != TouchPhase.Ended) {
+					touch2Watch = i;
+					if(this.name == "Bt-Left") {
+						bt_L = true;
 					}
-				} else {
+					if(this.name == "Bt-Righ") {
+						bt_R = true;
+					}
+					if(this.name == "Bt-Up") {
+						bt_U = true;
+					}
+					if(this.name == "Bt-Down") {
+						bt_D = true;
+					}
+					if(this.name == "Bt-Fire") {
+						bt_F = true;
+					}
+				} else if (i == touch2Watch) {
 					if(this.name == "Bt-Left") {
 						bt_L = false;
 					}

@@ -37,8 +37,11 @@ public class IssueTests {
 	[Fact]
 	public void TouchButtonsFlyThePlane () {
 		Play play = Start("Fase-01");
+		TouchControl control = play.avion.GetComponent<TouchControl>();
 		play.Do("touch Bt-Up 260");
 		Assert.False(play.avion.rigidbody.useGravity);
+		play.Do("wait 1");
+		Assert.Equal(0, control.acel);
 		play.Do("touch Bt-Left 4");
 		Assert.True(play.avion.transform.position.x < -0.5f);
 		Assert.Equal("viraE", play.avion.animation.clip.name);
@@ -47,6 +50,20 @@ public class IssueTests {
 		MouseButton fire = Find("Bt-Fire").GetComponent<MouseButton>();
 		Assert.Equal(" _ _ _ _ _ _ ", fire.strName);
 		Assert.Contains("Label  _ _ _ _ _ _ ", play.Show());
+
+		// Two fingers hold two buttons, and lifting one lets only its button go.
+		Touch Finger (string button, TouchPhase phase) {
+			Rect r = Find(button).guiTexture.pixelInset;
+			return new Touch { position = new Vector2(r.x + 1, r.y + 1), phase = phase };
+		}
+		Input.touches = new[] { Finger("Bt-Up", TouchPhase.Moved), Finger("Bt-Fire", TouchPhase.Began) };
+		play.Do("wait 2");
+		Assert.Equal(1, control.acel);
+		Assert.True(control.tiro);
+		Input.touches = new[] { Finger("Bt-Up", TouchPhase.Ended), Finger("Bt-Fire", TouchPhase.Moved) };
+		play.Do("wait 2");
+		Assert.Equal(0, control.acel);
+		Assert.True(control.tiro);
 	}
 
 	[Fact]
@@ -64,7 +81,7 @@ public class IssueTests {
 		for (int i = 0; i < watched.Length; i++)
 			watched[i].touch2Watch = i;
 		TouchLogic.currTouch = 4;
-		play.Do("touch Bt-Up 2");
+		play.Do("touch Bt-Left 2");
 		Assert.Equal(new[] { 0, 0, 1, 2, 3 }, watched.Select(t => t.touch2Watch));
 	}
 

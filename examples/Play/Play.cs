@@ -288,7 +288,7 @@ public class Play {
 		hud.fase = fase;
 		hud.timeLose = 2;
 		hud.motorAviao = Obj("Motor");
-		hud.motorAviao.AddComponent<AudioSource>();
+		hud.motorAviao.AddComponent<AudioSource>().clip = new AudioClip { name = "motorAviao" };
 
 		GameObject explosao = Boom("Explosao");
 		GameObject shot = Engine.Prefab("Tiro");
