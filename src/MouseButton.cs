@@ -94,7 +94,7 @@ public class MouseButton : MonoBehaviour {
 	}
 	
 	void OnGUI () {
-		GUI.Label( new Rect( (Screen.width/2), (Screen.height/2-23), 300, 20 ), strName.ToString());
+		GUI.Label( new Rect( (Screen.width/2), (Screen.height/2-23), 300, 20 ), strName);
 	}
 
 	
