@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Game;
 
-// One test a job of shared/jobs.md that the issue tests don't play.
+// One test for each part of the game that FlightTests don't play.
 public class JobTests {
 	static Texture Tv (GameObject tv) {
 		return tv.renderer.materials[2].mainTexture;

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Game;
 
-public class IssueTests {
+public class FlightTests {
 	[Fact]
 	public void PlaneTaxisUnderWUntilItTakesOff () {
 		Play play = Start("Fase-01");
